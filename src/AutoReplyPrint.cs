@@ -2169,10 +2169,9 @@ public class AutoReplyPrint
     // The buffer is fixed at 256 bytes. A serial number longer than that is limited by the count
     // passed to the native call.
     byte[] buffer = new byte[256 /*0x0100*/];
-    // Only -1 counts as failure. On success the whole 256-byte buffer is decoded and Trim()
-    // removes whitespace, but it does not remove '\0'. Any unused zero bytes therefore stay in the
-    // returned string unless the native side fills the buffer.
-    return AutoReplyPrint.__CP_Proto_QuerySerialNumber(handle, buffer, buffer.Length, timeout) != -1 ? Encoding.Default.GetString(buffer).Trim() : (string) null;
+    // Only -1 counts as failure. On success the buffer is decoded up to its first '\0', which
+    // ends the serial number, and Trim() removes whitespace.
+    return AutoReplyPrint.__CP_Proto_QuerySerialNumber(handle, buffer, buffer.Length, timeout) != -1 ? Encoding.Default.GetString(buffer).Split('\0')[0].Trim() : (string) null;
   }
 
   /// <summary>
