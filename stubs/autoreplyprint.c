@@ -91,11 +91,16 @@ static void put(buf_t *b, const void *s, size_t n)
 static void put1(buf_t *b, int c) { unsigned char u = (unsigned char)c; put(b, &u, 1); }
 static void put16(buf_t *b, int v) { put1(b, v & 255); put1(b, v >> 8 & 255); }
 
+static void vputn(buf_t *b, int n, va_list ap)
+{
+  while (n-- > 0) put1(b, va_arg(ap, int));
+}
+
 static void putn(buf_t *b, int n, ...)
 {
   va_list ap;
   va_start(ap, n);
-  while (n-- > 0) put1(b, va_arg(ap, int));
+  vputn(b, n, ap);
   va_end(ap);
 }
 
@@ -538,7 +543,7 @@ static int sendn(uintptr_t h, int n, ...)
   buf_t b = { 0 };
   va_list ap;
   va_start(ap, n);
-  while (n-- > 0) put1(&b, va_arg(ap, int));
+  vputn(&b, n, ap);
   va_end(ap);
   return send_buf(h, &b);
 }
@@ -839,9 +844,12 @@ static int conv(buf_t *b, const uint16_t *s, const char *enc)
   return r == (size_t)-1 ? -1 : 0;
 }
 
-static int send_text(uintptr_t h, const uint16_t *s, const char *enc)
+/* Sends text in enc; in page mode (page 1) at x and y first. */
+static void page_pos(buf_t *b, int x, int y);
+static int send_text(uintptr_t h, int page, int x, int y, const uint16_t *s, const char *enc)
 {
   buf_t b = { 0 };
+  if (page) page_pos(&b, x, y);
   if (conv(&b, s, enc))
   {
     free(b.d);
@@ -857,11 +865,11 @@ int CP_Pos_PrintText(uintptr_t h, const char *s)
   return send_buf(h, &b);
 }
 
-int CP_Pos_PrintTextInUTF8(uintptr_t h, const uint16_t *s) { return send_text(h, s, "UTF-8"); }
-int CP_Pos_PrintTextInGBK(uintptr_t h, const uint16_t *s) { return send_text(h, s, "GBK"); }
-int CP_Pos_PrintTextInBIG5(uintptr_t h, const uint16_t *s) { return send_text(h, s, "BIG5"); }
-int CP_Pos_PrintTextInShiftJIS(uintptr_t h, const uint16_t *s) { return send_text(h, s, "SHIFT_JIS"); }
-int CP_Pos_PrintTextInEUCKR(uintptr_t h, const uint16_t *s) { return send_text(h, s, "EUC-KR"); }
+int CP_Pos_PrintTextInUTF8(uintptr_t h, const uint16_t *s) { return send_text(h, 0, 0, 0, s, "UTF-8"); }
+int CP_Pos_PrintTextInGBK(uintptr_t h, const uint16_t *s) { return send_text(h, 0, 0, 0, s, "GBK"); }
+int CP_Pos_PrintTextInBIG5(uintptr_t h, const uint16_t *s) { return send_text(h, 0, 0, 0, s, "BIG5"); }
+int CP_Pos_PrintTextInShiftJIS(uintptr_t h, const uint16_t *s) { return send_text(h, 0, 0, 0, s, "SHIFT_JIS"); }
+int CP_Pos_PrintTextInEUCKR(uintptr_t h, const uint16_t *s) { return send_text(h, 0, 0, 0, s, "EUC-KR"); }
 
 /* ---- barcodes and 2D codes ---- */
 static void barcode(buf_t *b, int type, const char *s)
@@ -965,7 +973,6 @@ static void rset(raster *r, int x, int y)
 }
 
 /* Sends a raster and frees it: mode 0 as it is, 1 at x and y in page mode, 2 as a label image. */
-static void page_pos(buf_t *b, int x, int y);
 static int out_raster(uintptr_t h, int mode, int x, int y, raster r)
 {
   buf_t b = { 0 };
@@ -1179,23 +1186,11 @@ int CP_Page_DrawText(uintptr_t h, int x, int y, const char *s)
   return send_buf(h, &b);
 }
 
-static int page_text(uintptr_t h, int x, int y, const uint16_t *s, const char *enc)
-{
-  buf_t b = { 0 };
-  page_pos(&b, x, y);
-  if (conv(&b, s, enc))
-  {
-    free(b.d);
-    return -1;
-  }
-  return send_buf(h, &b);
-}
-
-int CP_Page_DrawTextInUTF8(uintptr_t h, int x, int y, const uint16_t *s) { return page_text(h, x, y, s, "UTF-8"); }
-int CP_Page_DrawTextInGBK(uintptr_t h, int x, int y, const uint16_t *s) { return page_text(h, x, y, s, "GBK"); }
-int CP_Page_DrawTextInBIG5(uintptr_t h, int x, int y, const uint16_t *s) { return page_text(h, x, y, s, "BIG5"); }
-int CP_Page_DrawTextInShiftJIS(uintptr_t h, int x, int y, const uint16_t *s) { return page_text(h, x, y, s, "SHIFT_JIS"); }
-int CP_Page_DrawTextInEUCKR(uintptr_t h, int x, int y, const uint16_t *s) { return page_text(h, x, y, s, "EUC-KR"); }
+int CP_Page_DrawTextInUTF8(uintptr_t h, int x, int y, const uint16_t *s) { return send_text(h, 1, x, y, s, "UTF-8"); }
+int CP_Page_DrawTextInGBK(uintptr_t h, int x, int y, const uint16_t *s) { return send_text(h, 1, x, y, s, "GBK"); }
+int CP_Page_DrawTextInBIG5(uintptr_t h, int x, int y, const uint16_t *s) { return send_text(h, 1, x, y, s, "BIG5"); }
+int CP_Page_DrawTextInShiftJIS(uintptr_t h, int x, int y, const uint16_t *s) { return send_text(h, 1, x, y, s, "SHIFT_JIS"); }
+int CP_Page_DrawTextInEUCKR(uintptr_t h, int x, int y, const uint16_t *s) { return send_text(h, 1, x, y, s, "EUC-KR"); }
 
 int CP_Page_DrawBarcode(uintptr_t h, int x, int y, int type, const char *s)
 {
