@@ -796,8 +796,8 @@ int CP_Pos_FeedDot(uintptr_t h, int n)
 }
 
 /* ---- receipt: formatting ---- */
-int CP_Pos_SetPrintSpeed(uintptr_t h, int n) { return sendn(h, 6, 0x1D, '(', 'K', 2, 0, 50, n); }
-int CP_Pos_SetPrintDensity(uintptr_t h, int n) { return sendn(h, 6, 0x1D, '(', 'K', 2, 0, 49, n); }
+int CP_Pos_SetPrintSpeed(uintptr_t h, int n) { return sendn(h, 7, 0x1D, '(', 'K', 2, 0, 50, n); }
+int CP_Pos_SetPrintDensity(uintptr_t h, int n) { return sendn(h, 7, 0x1D, '(', 'K', 2, 0, 49, n); }
 int CP_Pos_SetSingleByteMode(uintptr_t h) { return sendn(h, 2, 0x1C, '.'); }
 int CP_Pos_SetMultiByteMode(uintptr_t h) { return sendn(h, 2, 0x1C, '&'); }
 int CP_Pos_SetCharacterSet(uintptr_t h, int n) { return sendn(h, 3, 0x1B, 'R', n); }

@@ -93,8 +93,10 @@ public class ReceiptTests
     AutoReplyPrint.CP_Pos_SetTextBold(h, 1);
     AutoReplyPrint.CP_Pos_SetMultiByteEncoding(h, AutoReplyPrint.CP_MultiByteEncoding_UTF8);
     AutoReplyPrint.CP_Pos_SetBarcodeReadableTextPosition(h, AutoReplyPrint.CP_Pos_BarcodeTextPrintPosition_BelowBarcode);
+    AutoReplyPrint.CP_Pos_SetPrintSpeed(h, 3);
+    AutoReplyPrint.CP_Pos_SetPrintDensity(h, 7);
     printer.Expect(0x1B, 'a', 1, 0x1D, '!', 0x12, 0x1D, 'W', 0x40, 0x02, 0x1B, '\\', 0xFE, 0xFF, 0x1B, 'E', 1,
-      "\u001fENCODING 1\n", 0x1D, 'H', 2);
+      "\u001fENCODING 1\n", 0x1D, 'H', 2, 0x1D, '(', 'K', 2, 0, 50, 3, 0x1D, '(', 'K', 2, 0, 49, 7);
   }
 
   [Fact]
