@@ -844,13 +844,14 @@ static int conv(buf_t *b, const uint16_t *s, const char *enc)
   return r == (size_t)-1 ? -1 : 0;
 }
 
-/* Sends text in enc; in page mode (page 1) at x and y first. */
+/* Sends text, the binding's bytes as they come (enc NULL) or UTF-16 in enc; in page mode (page 1) at x and y first. */
 static void page_pos(buf_t *b, int x, int y);
-static int send_text(uintptr_t h, int page, int x, int y, const uint16_t *s, const char *enc)
+static int send_text(uintptr_t h, int page, int x, int y, const void *s, const char *enc)
 {
   buf_t b = { 0 };
   if (page) page_pos(&b, x, y);
-  if (conv(&b, s, enc))
+  if (!enc && s) put(&b, s, strlen(s));
+  if (enc && conv(&b, s, enc))
   {
     free(b.d);
     return -1;
@@ -858,12 +859,7 @@ static int send_text(uintptr_t h, int page, int x, int y, const uint16_t *s, con
   return send_buf(h, &b);
 }
 
-int CP_Pos_PrintText(uintptr_t h, const char *s)
-{
-  buf_t b = { 0 };
-  if (s) put(&b, s, strlen(s));
-  return send_buf(h, &b);
-}
+int CP_Pos_PrintText(uintptr_t h, const char *s) { return send_text(h, 0, 0, 0, s, NULL); }
 
 int CP_Pos_PrintTextInUTF8(uintptr_t h, const uint16_t *s) { return send_text(h, 0, 0, 0, s, "UTF-8"); }
 int CP_Pos_PrintTextInGBK(uintptr_t h, const uint16_t *s) { return send_text(h, 0, 0, 0, s, "GBK"); }
@@ -1105,7 +1101,7 @@ static raster pixels(const unsigned char *d, int len, int w, int h, int stride, 
 int CP_Pos_PrintRasterImageFromFile(uintptr_t h, int dstw, int dsth, const char *file, int method, int compression)
 {
   (void)compression;
-  return out_raster(h, 0, 0, 0, decoded(file ? file : "", NULL, 0, dstw, dsth, method));
+  return out_raster(h, 0, 0, 0, decoded(file, NULL, 0, dstw, dsth, method));
 }
 
 int CP_Pos_PrintRasterImageFromData(uintptr_t h, int dstw, int dsth, const unsigned char *data, int size, int method, int compression)
@@ -1178,13 +1174,7 @@ int CP_Page_SetPageArea(uintptr_t h, int x, int y, int w, int hh)
 int CP_Page_DrawRect(uintptr_t h, int x, int y, int w, int hh, int color) { return OWN(h, "RECT %d %d %d %d %d", x, y, w, hh, color); }
 int CP_Page_DrawBox(uintptr_t h, int x, int y, int w, int hh, int bw, int bc) { return OWN(h, "BOX %d %d %d %d %d %d", x, y, w, hh, bw, bc); }
 
-int CP_Page_DrawText(uintptr_t h, int x, int y, const char *s)
-{
-  buf_t b = { 0 };
-  page_pos(&b, x, y);
-  if (s) put(&b, s, strlen(s));
-  return send_buf(h, &b);
-}
+int CP_Page_DrawText(uintptr_t h, int x, int y, const char *s) { return send_text(h, 1, x, y, s, NULL); }
 
 int CP_Page_DrawTextInUTF8(uintptr_t h, int x, int y, const uint16_t *s) { return send_text(h, 1, x, y, s, "UTF-8"); }
 int CP_Page_DrawTextInGBK(uintptr_t h, int x, int y, const uint16_t *s) { return send_text(h, 1, x, y, s, "GBK"); }
@@ -1210,7 +1200,7 @@ int CP_Page_DrawQRCode(uintptr_t h, int x, int y, int version, int ecc, const ch
 
 int CP_Page_DrawRasterImageFromFile(uintptr_t h, int x, int y, int dstw, int dsth, const char *file, int method)
 {
-  return out_raster(h, 1, x, y, decoded(file ? file : "", NULL, 0, dstw, dsth, method));
+  return out_raster(h, 1, x, y, decoded(file, NULL, 0, dstw, dsth, method));
 }
 
 int CP_Page_DrawRasterImageFromData(uintptr_t h, int x, int y, int dstw, int dsth, const unsigned char *data, int size, int method)
@@ -1317,7 +1307,7 @@ int CP_Label_DrawPDF417Code(uintptr_t h, int x, int y, int columns, int aspect, 
 int CP_Label_DrawImageFromFile(uintptr_t h, int x, int y, int dstw, int dsth, const char *file, int method, int compression)
 {
   (void)compression;
-  return out_raster(h, 2, x, y, decoded(file ? file : "", NULL, 0, dstw, dsth, method));
+  return out_raster(h, 2, x, y, decoded(file, NULL, 0, dstw, dsth, method));
 }
 
 int CP_Label_DrawImageFromData(uintptr_t h, int x, int y, int dstw, int dsth, const unsigned char *data, int size, int method, int compression)
