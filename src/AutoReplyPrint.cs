@@ -2069,7 +2069,7 @@ public class AutoReplyPrint
     uint pcbNeeded = 0;
     // Size query first: with a null buffer and a zero length the native call only reports the
     // bytes it needs in pcbNeeded, so the second call can be given a buffer of exactly that size.
-    AutoReplyPrint.__CP_Port_EnumCom((byte[]) null, 0U, ref pcbNeeded);
+    AutoReplyPrint.__CP_Port_EnumCom(null, 0U, ref pcbNeeded);
     // A zero size means there is nothing to list, and the method returns null rather than an empty
     // array. Callers must check for null before iterating.
     if (pcbNeeded != 0U)
@@ -2077,7 +2077,7 @@ public class AutoReplyPrint
       // The buffer is sized from the reported need. If ports appear between the two calls, the
       // second call receives only that many bytes, and its return value and the updated pcbNeeded
       // are not checked.
-      byte[] bytes = new byte[(int)pcbNeeded];
+      byte[] bytes = new byte[pcbNeeded];
       if (bytes != null)
       {
         AutoReplyPrint.__CP_Port_EnumCom(bytes, pcbNeeded, ref pcbNeeded);
@@ -2089,7 +2089,7 @@ public class AutoReplyPrint
         return Encoding.Default.GetString(bytes).Split(new char[1], StringSplitOptions.RemoveEmptyEntries);
       }
     }
-    return (string[]) null;
+    return null;
   }
 
   /// <summary>Enumerate the parallel ports available on the computer.</summary>
@@ -2099,10 +2099,10 @@ public class AutoReplyPrint
     uint pcbNeeded = 0;
     // This uses the same two-call pattern as CP_Port_EnumCom: first query the size with a null
     // buffer, then fill a buffer of that size.
-    AutoReplyPrint.__CP_Port_EnumLpt((byte[]) null, 0U, ref pcbNeeded);
+    AutoReplyPrint.__CP_Port_EnumLpt(null, 0U, ref pcbNeeded);
     if (pcbNeeded != 0U)
     {
-      byte[] bytes = new byte[(int)pcbNeeded];
+      byte[] bytes = new byte[pcbNeeded];
       if (bytes != null)
       {
         AutoReplyPrint.__CP_Port_EnumLpt(bytes, pcbNeeded, ref pcbNeeded);
@@ -2111,7 +2111,7 @@ public class AutoReplyPrint
         return Encoding.Default.GetString(bytes).Split(new char[1], StringSplitOptions.RemoveEmptyEntries);
       }
     }
-    return (string[]) null;
+    return null;
   }
 
   /// <summary>Enumerate the USB ports available on the computer.</summary>
@@ -2121,10 +2121,10 @@ public class AutoReplyPrint
     uint pcbNeeded = 0;
     // This uses the same two-call pattern as the serial and parallel enumerations. The names
     // returned here are the ones CP_Port_OpenUsb takes.
-    AutoReplyPrint.__CP_Port_EnumUsb((byte[]) null, 0U, ref pcbNeeded);
+    AutoReplyPrint.__CP_Port_EnumUsb(null, 0U, ref pcbNeeded);
     if (pcbNeeded != 0U)
     {
-      byte[] bytes = new byte[(int)pcbNeeded];
+      byte[] bytes = new byte[pcbNeeded];
       if (bytes != null)
       {
         AutoReplyPrint.__CP_Port_EnumUsb(bytes, pcbNeeded, ref pcbNeeded);
@@ -2133,7 +2133,7 @@ public class AutoReplyPrint
         return Encoding.Default.GetString(bytes).Split(new char[1], StringSplitOptions.RemoveEmptyEntries);
       }
     }
-    return (string[]) null;
+    return null;
   }
 
   /// <summary>Retrieves the firmware version of the printer associated with the specified handle.</summary>
@@ -2144,10 +2144,10 @@ public class AutoReplyPrint
     uint pcbNeeded = 0;
     // The first call, with a null buffer and a zero length, only reports the required size,
     // terminating null included.
-    AutoReplyPrint.__CP_Printer_GetPrinterFirmwareVersion(handle, (byte[]) null, 0U, ref pcbNeeded);
+    AutoReplyPrint.__CP_Printer_GetPrinterFirmwareVersion(handle, null, 0U, ref pcbNeeded);
     if (pcbNeeded != 0U)
     {
-      byte[] bytes = new byte[(int)pcbNeeded];
+      byte[] bytes = new byte[pcbNeeded];
       if (bytes != null)
       {
         AutoReplyPrint.__CP_Printer_GetPrinterFirmwareVersion(handle, bytes, pcbNeeded, ref pcbNeeded);
@@ -2157,7 +2157,7 @@ public class AutoReplyPrint
         return Encoding.Default.GetString(bytes, 0, bytes.Length - 1);
       }
     }
-    return (string) null;
+    return null;
   }
 
   /// <summary>Queries the serial number of the printer.</summary>
@@ -2171,7 +2171,7 @@ public class AutoReplyPrint
     byte[] buffer = new byte[256 /*0x0100*/];
     // Only -1 counts as failure. On success the buffer is decoded up to its first '\0', which
     // ends the serial number, and Trim() removes whitespace.
-    return AutoReplyPrint.__CP_Proto_QuerySerialNumber(handle, buffer, buffer.Length, timeout) != -1 ? Encoding.Default.GetString(buffer).Split('\0')[0].Trim() : (string) null;
+    return AutoReplyPrint.__CP_Proto_QuerySerialNumber(handle, buffer, buffer.Length, timeout) != -1 ? Encoding.Default.GetString(buffer).Split('\0')[0].Trim() : null;
   }
 
   /// <summary>
