@@ -2081,12 +2081,12 @@ public class AutoReplyPrint
       if (bytes != null)
       {
         AutoReplyPrint.__CP_Port_EnumCom(bytes, pcbNeeded, ref pcbNeeded);
-        // The names come back separated by null characters. new char[1] is a one-element array
-        // holding '\0', so Split breaks on nulls. RemoveEmptyEntries drops the trailing terminator
+        // The names come back separated by null characters, so Split breaks on '\0'.
+        // RemoveEmptyEntries drops the trailing terminator
         // and any double null. For example, "COM1\0COM3\0\0" gives ["COM1", "COM3"].
         // Encoding.Default on .NET 5 is UTF-8, so non-ASCII names are read as UTF-8, not in the
         // ANSI code page.
-        return Encoding.Default.GetString(bytes).Split(new char[1], StringSplitOptions.RemoveEmptyEntries);
+        return Encoding.Default.GetString(bytes).Split('\0', StringSplitOptions.RemoveEmptyEntries);
       }
     }
     return null;
@@ -2108,7 +2108,7 @@ public class AutoReplyPrint
         AutoReplyPrint.__CP_Port_EnumLpt(bytes, pcbNeeded, ref pcbNeeded);
         // The result is split on '\0' with empty entries dropped. A zero size from the first call
         // returns null instead of an empty array.
-        return Encoding.Default.GetString(bytes).Split(new char[1], StringSplitOptions.RemoveEmptyEntries);
+        return Encoding.Default.GetString(bytes).Split('\0', StringSplitOptions.RemoveEmptyEntries);
       }
     }
     return null;
@@ -2130,7 +2130,7 @@ public class AutoReplyPrint
         AutoReplyPrint.__CP_Port_EnumUsb(bytes, pcbNeeded, ref pcbNeeded);
         // This splits the null-separated list. A zero size from the first call returns null, never
         // an empty array.
-        return Encoding.Default.GetString(bytes).Split(new char[1], StringSplitOptions.RemoveEmptyEntries);
+        return Encoding.Default.GetString(bytes).Split('\0', StringSplitOptions.RemoveEmptyEntries);
       }
     }
     return null;
@@ -2168,7 +2168,7 @@ public class AutoReplyPrint
   {
     // The buffer is fixed at 256 bytes. A serial number longer than that is limited by the count
     // passed to the native call.
-    byte[] buffer = new byte[256 /*0x0100*/];
+    byte[] buffer = new byte[256];
     // Only -1 counts as failure. On success the buffer is decoded up to its first '\0', which
     // ends the serial number, and Trim() removes whitespace.
     return AutoReplyPrint.__CP_Proto_QuerySerialNumber(handle, buffer, buffer.Length, timeout) != -1 ? Encoding.Default.GetString(buffer).Split('\0')[0].Trim() : null;
